@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class MissHit : MonoBehaviour {
+	
+	//================================
+	void DestroyMissHit() {
+		Destroy (this.gameObject);
+	}
+	//--------------------------------
+}

@@ -27,7 +27,7 @@ public static class Program {
 		switch (words[0]) {
 		case "click":
 			string[] name = words[1].Split('.');
-			Host.Frame(() => {
+			Press(() => {
 				var script = UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)).FirstOrDefault(s => s.GetType().Name == name[0]);
 				if (script == null) {
 					Console.WriteLine("no " + name[0] + " here");
@@ -41,7 +41,7 @@ public static class Program {
 			break;
 		case "key":
 			Input.keys.Add(KeyCode.Escape);
-			Host.Frame();
+			Press(null);
 			break;
 		case "wait":
 			Host.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
@@ -53,6 +53,14 @@ public static class Program {
 			Console.WriteLine("commands: click Class.Method, swipe left|right|up|down, key escape, wait S, show, quit");
 			break;
 		}
+	}
+
+	/// <summary>One frame with a press in it; a scene it loads is shown after its first frame, as
+	/// on a screen.</summary>
+	static void Press(Action press) {
+		string scene = Host.scene;
+		Host.Frame(press);
+		if (Host.scene != scene) Host.Frame();
 	}
 
 	/// <summary>A drag of 120 pixels from the player's screen point: one touch on Android, the

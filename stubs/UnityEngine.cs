@@ -143,6 +143,7 @@ namespace UnityEngine {
 	public static class Host {
 		public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		public static bool quit;
+		public static string scene;
 		internal static List<GameObject> live = new List<GameObject>();
 		static string pending;
 		static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
@@ -151,7 +152,7 @@ namespace UnityEngine {
 		public static void Reset() {
 			live.Clear();
 			touching.Clear();
-			pending = null;
+			pending = scene = null;
 			quit = false;
 			Time.time = 0;
 			Input.Reset();
@@ -170,6 +171,7 @@ namespace UnityEngine {
 		/// <summary>Destroys all but the kept objects and builds the named scene.</summary>
 		public static void Load(string name) {
 			Console.WriteLine("scene " + name);
+			scene = name;
 			live.RemoveAll(g => !g.kept || g.destroyed);
 			int before = live.Count;
 			scenes[name]();

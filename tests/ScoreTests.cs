@@ -54,18 +54,18 @@ public class ScoreTests : GameTest {
 	[Fact]
 	public void ShopPreviewsLockedSetsAndSavesOnlyAnUnlockedOne() {
 		PlayerPrefs.SetInt("selectedSet", 1);
-		ScoreScreen(5, 150, 500, "click ScoreButtons.BtShop", "wait 0.02");
+		ScoreScreen(5, 150, 500, "click ScoreButtons.BtShop");
 		Assert.Equal(("150", "500"), (TextOf("ShopBestScore"), TextOf("ShopTotalScore")));
 		Assert.Equal(("set2", "set\n2"), (ImageOf("Set2").sprite.name, TextOf("Set2Text")));
 		Assert.Equal(("locked", ""), (ImageOf("Set3").sprite.name, TextOf("Set3Text")));
 		Assert.Equal("set1", ImageOf("ShopImage").sprite.name);
 		Do("click Set3.PressTheButton");
 		Assert.Equal(("set3Locked", "best score 200 or\ntotal 2000\nto unlock"), (ImageOf("ShopImage").sprite.name, TextOf("ShopImageText")));
-		Assert.EndsWith("scene score\n", Do("click ConfirmButton.Confirm"));
+		Assert.Contains("scene score\n", Do("click ConfirmButton.Confirm"));
 		Assert.Equal(1, PlayerPrefs.GetInt("selectedSet"));
-		Do("wait 0.02", "click ScoreButtons.BtShop", "click Set2.PressTheButton");
+		Do("click ScoreButtons.BtShop", "click Set2.PressTheButton");
 		Assert.Equal(("set2", ""), (ImageOf("ShopImage").sprite.name, TextOf("ShopImageText")));
-		Do("click ConfirmButton.Confirm", "wait 0.02", "click ScoreButtons.BtReplay", "wait 0.02");
+		Do("click ConfirmButton.Confirm", "click ScoreButtons.BtReplay");
 		Assert.Equal(2, PlayerPrefs.GetInt("selectedSet"));
 		Assert.Equal("panda2_5_idle", SpriteOf("Panda"));
 	}
@@ -77,7 +77,7 @@ public class ScoreTests : GameTest {
 	[InlineData(0, 4000, 5)]
 	[InlineData(399, 3999, 4)]
 	public void EachSetUnlocksByBestOrByTotal(int best, int total, int lastUnlocked) {
-		ScoreScreen(0, best, total, "click ScoreButtons.BtShop", "wait 0.02");
+		ScoreScreen(0, best, total, "click ScoreButtons.BtShop");
 		foreach (int set in Enumerable.Range(2, 4)) {
 			Assert.Equal(set <= lastUnlocked ? "set" + set : "locked", ImageOf("Set" + set).sprite.name);
 		}

@@ -66,7 +66,11 @@ public static class Program {
 	/// <summary>A drag of 120 pixels from the player's screen point: one touch on Android, the
 	/// mouse in the editor.</summary>
 	static void Swipe(string direction) {
-		var player = (Component)UnityEngine.Object.FindObjectsOfType(typeof(PlayerController)).First();
+		var player = (Component)UnityEngine.Object.FindObjectsOfType(typeof(PlayerController)).FirstOrDefault();
+		if (player == null) {
+			Console.WriteLine("no player here");
+			return;
+		}
 		Vector2 from = Camera.main.WorldToScreenPoint(player.transform.position);
 		Vector2 step = direction == "left" ? new Vector2(-60, 0) : direction == "right" ? new Vector2(60, 0)
 			: direction == "up" ? new Vector2(0, 60) : new Vector2(0, -60);

@@ -73,7 +73,7 @@ namespace UnityEngine {
 			copy.transform.parent = parent;
 			copy.transform.position = transform.position;
 			foreach (var c in components.Skip(1)) {
-				var clone = (Component)c.MemberwiseCloneOf();
+				var clone = c.Clone();
 				clone.gameObject = copy;
 				clone.awoken = clone.started = false;
 				copy.components.Add(clone);
@@ -99,7 +99,7 @@ namespace UnityEngine {
 		public T[] GetComponentsInChildren<T>() where T : Component =>
 			gameObject.Tree(true).SelectMany(g => g.components.OfType<T>()).ToArray();
 
-		internal object MemberwiseCloneOf() => MemberwiseClone();
+		internal Component Clone() => (Component)MemberwiseClone();
 	}
 
 	public class Behaviour : Component { }
@@ -214,8 +214,9 @@ namespace UnityEngine {
 		public static void Frame(Action during = null) {
 			Time.time += Time.deltaTime;
 			foreach (var c in Live<Component>().Where(c => !c.started).ToList()) {
+				if (!c.gameObject.activeInHierarchy) continue;
 				c.started = true;
-				if (c.gameObject.activeInHierarchy) Send(c, "Start");
+				Send(c, "Start");
 			}
 			Each("FixedUpdate");
 			Triggers();

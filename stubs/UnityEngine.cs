@@ -365,7 +365,8 @@ namespace UnityEngine {
 		public static int GetInt(string key, int defaultValue = 0) => Values().TryGetValue(key, out int v) ? v : defaultValue;
 
 		public static void SetInt(string key, int value) {
-			Values()[key] = value;
+			if (Values().TryGetValue(key, out int saved) && saved == value) return;
+			values[key] = value;
 			File.WriteAllLines(path, values.Select(p => p.Key + "=" + p.Value));
 		}
 	}

@@ -51,6 +51,13 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
 	//================================
 
+	void OnDestroy() {
+		// Releases this load's ad, so that ads and their handlers don't pile up across reloads.
+		if (interstitial != null) interstitial.Destroy();
+	}
+
+	//================================
+
 	private void RequestInterstitial()
 	{
 		// Placeholder ad unit ID that has to be replaced with a real one for ads to load.

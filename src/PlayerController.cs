@@ -111,10 +111,9 @@ public class PlayerController : MonoBehaviour {
 			// Pushes enemyPos out to at least 14 units so the body flies off-screen, away from the
 			// enemy.
 			if (enemyPos.magnitude < 14) {
-				// Example: magnitude 2 scales each axis by 7; x is scaled first, so y uses the
-				// new, larger magnitude.
-				enemyPos.x *= 14 / enemyPos.magnitude;
-				enemyPos.y *= 14 / enemyPos.magnitude;
+				// Example: magnitude 2 scales both axes by 7, keeping the direction; a zero vector
+				// stays zero.
+				enemyPos = enemyPos.normalized * 14;
 			}
 			// Moves a little each physics step toward the point opposite the enemy.
 			transform.position = new Vector3 (Mathf.SmoothStep(transform.position.x, -enemyPos.x, 0.1f ), Mathf.SmoothStep (transform.position.y , -enemyPos.y , 0.1f) , 0);

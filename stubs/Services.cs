@@ -37,6 +37,8 @@ namespace GoogleMobileAds.Api {
 
 		public bool IsLoaded() => loaded;
 
+		public void Destroy() { loaded = false; }
+
 		public void Show() {
 			Console.WriteLine("ad " + adUnitId + " shown");
 			AdOpened?.Invoke(this, EventArgs.Empty);

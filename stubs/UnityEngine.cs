@@ -172,10 +172,16 @@ namespace UnityEngine {
 		public static void Load(string name) {
 			Console.WriteLine("scene " + name);
 			scene = name;
-			live.RemoveAll(g => !g.kept || g.destroyed);
+			Remove(g => !g.kept || g.destroyed);
 			int before = live.Count;
 			scenes[name]();
 			foreach (var g in live.Skip(before).Where(g => g.transform.parent == null).ToList()) Enable(g);
+		}
+
+		/// <summary>Takes the objects out of the scene, calling OnDestroy on their scripts.</summary>
+		static void Remove(Predicate<GameObject> goes) {
+			foreach (var g in live.Where(g => goes(g)).ToList()) SendMessage(g, "OnDestroy");
+			live.RemoveAll(goes);
 		}
 
 		internal static void Enable(GameObject go) {
@@ -223,7 +229,7 @@ namespace UnityEngine {
 			during?.Invoke();
 			Each("Update");
 			Input.EndFrame();
-			live.RemoveAll(g => g.destroyed);
+			Remove(g => g.destroyed);
 			if (pending != null) {
 				string name = pending;
 				pending = null;
@@ -292,6 +298,7 @@ namespace UnityEngine {
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 
 		public float magnitude => (float)Math.Sqrt(x * x + y * y);
+		public Vector2 normalized => magnitude > 1e-5f ? this * (1 / magnitude) : new Vector2(0, 0);
 		public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
 		public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
 		public static float Distance(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y).magnitude;

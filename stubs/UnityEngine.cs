@@ -180,7 +180,7 @@ namespace UnityEngine {
 
 		/// <summary>Takes the objects out of the scene, calling OnDestroy on their scripts.</summary>
 		static void Remove(Predicate<GameObject> goes) {
-			foreach (var g in live.Where(g => goes(g)).ToList()) SendMessage(g, "OnDestroy");
+			foreach (var g in live.FindAll(goes)) SendMessage(g, "OnDestroy");
 			live.RemoveAll(goes);
 		}
 

@@ -6,7 +6,7 @@ public class CurrentScore : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		text = GetComponent<Text>() as Text;
+		text = GetComponent<Text>();
 	}
 	
 	// Update is called once per frame

@@ -33,11 +33,11 @@ public class FingerController : MonoBehaviour {
 			// A new start point is not taken while doHitNumber is 5, so a drag begun then keeps
 			// the earlier start point.
 			if (Input.GetTouch(0).phase == TouchPhase.Began && PlayerController.doHitNumber!=5) {
-				Vector3 p = cam.ScreenToWorldPoint((Vector3)Input.GetTouch(0).position);
+				Vector3 p = cam.ScreenToWorldPoint(Input.GetTouch(0).position);
 				startPoint = new Vector2(p.x, p.y);
 			}
 			if (Input.GetTouch(0).phase == TouchPhase.Moved && !pandaHit) {
-				Vector3 p = cam.ScreenToWorldPoint((Vector3)Input.GetTouch(0).position);
+				Vector3 p = cam.ScreenToWorldPoint(Input.GetTouch(0).position);
 				endPoint = new Vector2(p.x, p.y);
 				// With hitDistance 0.5, a drag must exceed 0.5 world units before it counts.
 				if (Vector2.Distance(startPoint, endPoint) > hitDistance) {

@@ -166,19 +166,19 @@ public class PlayerController : MonoBehaviour {
 		switch(hitType) {
 			case 1: 
 				Vector2 pos=new Vector2(transform.position.x - 1.2f, transform.position.y + 0.8f);
-				Instantiate(hitSplash1, (Vector3)pos, transform.rotation);
+				Instantiate(hitSplash1, pos, transform.rotation);
 			break;
 			case 2: 
 				pos=new Vector2(transform.position.x + 1.2f, transform.position.y + 0.8f);
-				Instantiate(hitSplash1, (Vector3)pos, transform.rotation);
+				Instantiate(hitSplash1, pos, transform.rotation);
 			break;
 			case 3: 
 				pos=new Vector2(transform.position.x, transform.position.y + 0.7f);
-				Instantiate(hitSplash1, (Vector3)pos, transform.rotation);
+				Instantiate(hitSplash1, pos, transform.rotation);
 			break;
 			case 4: 
 				pos=new Vector2(transform.position.x, transform.position.y - 0.7f);
-				Instantiate(hitSplash2, (Vector3)pos, transform.rotation);
+				Instantiate(hitSplash2, pos, transform.rotation);
 			break;
 		}
 	}
@@ -189,17 +189,17 @@ public class PlayerController : MonoBehaviour {
 		switch(hitType) {
 			case 1: 
 				Vector2 pos=new Vector2(transform.position.x - 1.2f, transform.position.y + 0.68f);
-				Instantiate(missHit, (Vector3)pos, Quaternion.Euler(0,0,-180));
+				Instantiate(missHit, pos, Quaternion.Euler(0,0,-180));
 			break;
 			case 2: 
 				pos=new Vector2(transform.position.x + 1.2f, transform.position.y + 0.68f);
-				Instantiate(missHit, (Vector3)pos, transform.rotation);
+				Instantiate(missHit, pos, transform.rotation);
 			break;
 			case 3: 
 			break;
 			case 4: 
 				pos=new Vector2(transform.position.x, transform.position.y - 0.7f);
-				Instantiate(missHit, (Vector3)pos, Quaternion.Euler(0,0,-90));
+				Instantiate(missHit, pos, Quaternion.Euler(0,0,-90));
 			break;
 		}
 	}

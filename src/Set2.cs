@@ -11,7 +11,7 @@ public class Set2 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		img = GetComponent<Image>();
-		text = GetComponentInChildren<Text>() as Text;
+		text = GetComponentInChildren<Text>();
 		// Unlocks at best 100 or total 1000; keep in step with the case 6 hint in ShopImage.
 		if (ShopController.bestScore >= 100 || ShopController.totalScore >= 1000) {
 			img.sprite = unlocked;

@@ -11,7 +11,7 @@ public class Set3 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		img = GetComponent<Image>();
-		text = GetComponentInChildren<Text>() as Text;
+		text = GetComponentInChildren<Text>();
 		// Unlocks at best 200 or total 2000; keep in step with the case 7 hint in ShopImage.
 		if (ShopController.bestScore >= 200 || ShopController.totalScore >= 2000) {
 			img.sprite = unlocked;

@@ -11,7 +11,7 @@ public class Set4 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		img = GetComponent<Image>();
-		text = GetComponentInChildren<Text>() as Text;
+		text = GetComponentInChildren<Text>();
 		// Unlocks at best 300 or total 3000; keep in step with the case 8 hint in ShopImage.
 		if (ShopController.bestScore >= 300 || ShopController.totalScore >= 3000) {
 			img.sprite = unlocked;

@@ -11,7 +11,7 @@ public class Set5 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		img = GetComponent<Image>();
-		text = GetComponentInChildren<Text>() as Text;
+		text = GetComponentInChildren<Text>();
 		// Unlocks at best 400 or total 4000; keep in step with the case 9 hint in ShopImage.
 		if (ShopController.bestScore >= 400 || ShopController.totalScore >= 4000) {
 			img.sprite = unlocked;

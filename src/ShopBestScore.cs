@@ -9,7 +9,7 @@ public class ShopBestScore : MonoBehaviour {
 	void Start () {
 		// A missing key reads as 0, and the value is shown once without refreshing.
 		bestScore = PlayerPrefs.GetInt("bestScore");
-		text = GetComponent<Text>() as Text;
+		text = GetComponent<Text>();
 		text.text = string.Empty + bestScore;
 	}
 }

@@ -12,7 +12,7 @@ public class ShopImage : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		img = GetComponent<Image>();
-		text = GetComponentInChildren<Text>() as Text;
+		text = GetComponentInChildren<Text>();
 	}
 	
 	// Update is called once per frame

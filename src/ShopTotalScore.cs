@@ -8,7 +8,7 @@ public class ShopTotalScore : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		totalScore = PlayerPrefs.GetInt("totalScore");
-		text = GetComponent<Text>() as Text;
+		text = GetComponent<Text>();
 		// A missing key reads as 0, and the value is shown once without refreshing.
 		text.text = string.Empty + totalScore;
 	}
